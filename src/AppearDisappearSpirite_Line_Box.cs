@@ -48,11 +48,9 @@ public class AppearDisappearSpirite_Line_Box : MonoBehaviour {
 	private bool isMaskColor;
 	private bool detected;
 	// Use this for initialization
-	public void awake () {
+	void Awake () {
 		//init the textures
         originalSpriteTexture = GetComponent<SpriteRenderer>().sprite.texture;
-        // Unity does not call a lowercase awake by itself, so other code must call it before
-        // Update paints.
         nugTexture = GetComponent<SpriteRenderer>().sprite.texture;
 		// GetPixels returns rows bottom to top, so pixel (col,row) sits at row*width+col. With
 		// width 8, (3,2) is index 19.
@@ -263,9 +261,7 @@ public class AppearDisappearSpirite_Line_Box : MonoBehaviour {
 	{
 		switch (action) {
 		case ACTION.DISAPPEAR:
-		
-
-
+			EatIt (touchPos);
 			break;
 		case ACTION.APPEAR:
 

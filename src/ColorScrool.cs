@@ -30,7 +30,7 @@ public class ColorScrool : MonoBehaviour
             colorCode(3, 4, 1, 0, 0, colorCalculate(0, 201, noOfPencil), valueFind(126), colorCalculate(126, 227, noOfPencil));
             colorCode(4, 5, valueFind(187), 0, valueFind(1), colorCalculate(1, 156, noOfPencil), valueFind(93), colorCalculate(93, 172, noOfPencil));
             colorCode(5, 6, 0, colorCalculate(0, 200, noOfPencil), valueFind(234), colorCalculate(234, 254, noOfPencil), 1, 0);
-            colorCode(6, 7, 170, 0, valueFind(0), colorCalculate(0, 148, noOfPencil), valueFind(156), colorCalculate(156, 171, noOfPencil));
+            colorCode(6, 7, valueFind(170), 0, valueFind(0), colorCalculate(0, 148, noOfPencil), valueFind(156), colorCalculate(156, 171, noOfPencil));
             colorCode(7, 8, valueFind(180), colorCalculate(180, 240, noOfPencil), valueFind(0), colorCalculate(0, 203, noOfPencil), 1, 0);
             colorCode(8, 9, valueFind(11), colorCalculate(11, 151, noOfPencil), valueFind(2), colorCalculate(2, 134, noOfPencil), valueFind(157), 0);
             colorCode(9, 10, valueFind(108), colorCalculate(108, 230, noOfPencil), valueFind(0), colorCalculate(0, 212, noOfPencil), 1, 0);
@@ -179,7 +179,7 @@ public class ColorScrool : MonoBehaviour
                 colorCode(0, noOfPencil, 0, colorCalculate(0, 200, noOfPencil), valueFind(234), colorCalculate(234, 254, noOfPencil), 1, 0);
                 break;
             case 6:
-                colorCode(0, noOfPencil, 170, 0, valueFind(0), colorCalculate(0, 148, noOfPencil), valueFind(156), colorCalculate(156, 171, noOfPencil));
+                colorCode(0, noOfPencil, valueFind(170), 0, valueFind(0), colorCalculate(0, 148, noOfPencil), valueFind(156), colorCalculate(156, 171, noOfPencil));
                 break;
             case 7:
                 colorCode(0, noOfPencil, valueFind(180), colorCalculate(180, 240, noOfPencil), valueFind(0), colorCalculate(0, 203, noOfPencil), 1, 0);

@@ -32,7 +32,7 @@ public class DragSelection : MonoBehaviour
 
     void Update()
     {
-        if (!AppController.isDialogue && Utility.isClicked_2D(GetComponent<Collider2D>()))
+        if (!AppController._isDialog && Utility.isClicked_2D(GetComponent<Collider2D>()))
         {
             Utility.SoundPollInitCall();
             animTime = 0;

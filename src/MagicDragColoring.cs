@@ -181,6 +181,7 @@ public class MagicDragColoring : MonoBehaviour
                 {
                     if (hit[i] == GetComponent<Collider2D>())
                     {
+                        ReUndo.pix.Add(maskedSpriteTexture.GetPixels());
                         PaintIt(new Vector2(Input.mousePosition.x, Input.mousePosition.y));
                         detected = true;
                         break;

@@ -88,6 +88,7 @@ public class MagicFillColor : MonoBehaviour
         //Calculate the position of the Target relevent to origin
         Vector2 pixelUV = new Vector2(touchPosCorrected.x - rectPositionMin.x, touchPosCorrected.y - rectPositionMin.y);
 
+        ReUndo.pix.Add(GetComponent<MagicDragColoring>().maskedSpriteTexture.GetPixels());
         //Execute FloodFillArea Function to fill the Color RGB Pixel.
 
         TextureExtension.FloodFillAreaForMagicWork(GetComponent<MagicDragColoring>().maskedSpriteTexture, Mathf.RoundToInt(AppController.getRWidth(pixelUV.x / 2)), Mathf.RoundToInt(AppController.getRWidth(pixelUV.y / 2)), AppController.c);

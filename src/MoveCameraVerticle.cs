@@ -28,7 +28,7 @@ public class MoveCameraVerticle : MonoBehaviour {
 	{
 
 		// A touch-down sets the drag origin unless a dialog is open.
-		if (Utility.isTouchedDown() && !AppController.isDialogue) 
+		if (Utility.isTouchedDown() && !AppController._isDialog) 
 		{
 			mouseOrigin =  Utility.getPositionVector3 (0);
 			isPanning = true; 

@@ -1,8 +1,5 @@
 using UnityEngine;
 using System.Collections;
-using TouchScript.Gestures;
-using TouchScript.Hit;
-using TouchScript;
 public class newColoring : MonoBehaviour
 {
     public enum WORK_ON

@@ -14,7 +14,7 @@ public class setvariablePaint : MonoBehaviour
                SoundSource = gameObject.AddComponent<AudioSource>();
             SoundSource.playOnAwake = false;
             SoundSource.loop = false;
-            SoundSource.clip = Resources.Load<AudioClip>("Mandala coloring book/click.ogg");
+            SoundSource.clip = Resources.Load<AudioClip>("Mandala coloring book/click");
             SoundSource.volume = 0.8f;
         }
     }

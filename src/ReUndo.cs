@@ -1,0 +1,8 @@
+using UnityEngine;
+using System.Collections.Generic;
+
+public class ReUndo : MonoBehaviour
+{
+    // The undo history of the magic page: its pixels before each fill or stroke.
+    public static List<Color[]> pix = new List<Color[]>();
+}
