@@ -193,7 +193,7 @@ public static class TextureExtension
                 Color colorValue = colors[i + point.y * w];
 
                 //If it's checked or not target color - break loop
-                if ((colorValue == aFillColor && colorValue.a != 0) || colorValue == UnityEngine.Color.black)
+                if (colorValue == aFillColor || colorValue == UnityEngine.Color.black)
                 {
                     if (!stopCount)
                     {
@@ -257,7 +257,7 @@ public static class TextureExtension
             {
 
                 Color colorValue = colors[i + point.y * w];
-                if ((colorValue == aFillColor && colorValue.a != 0) || colorValue == UnityEngine.Color.black)
+                if (colorValue == aFillColor || colorValue == UnityEngine.Color.black)
                 {
 
 
