@@ -283,6 +283,10 @@ public class ColoringTests : Play
         for (int i = 0; i < 130; i++) Frame(Finger(MagicPixel(magic, 10, 20), TouchPhase.Stationary));
         Frame(Finger(MagicPixel(magic, 10, 20), TouchPhase.Ended));
         Assert.Equal(NearWhite, Page(magic).GetPixel(10, 20));
+        AppController._isDialog = true;
+        Tap(MagicPixel(magic, 10, 20));
+        Assert.Equal(NearWhite, Page(magic).GetPixel(10, 20));
+        AppController._isDialog = false;
 
         Tap(MagicPixel(magic, 10, 20));
         Assert.Equal(Blue, Page(magic).GetPixel(0, 63));

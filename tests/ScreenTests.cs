@@ -189,8 +189,10 @@ public class ScreenTests : Play
         close.transform.SetParent(dialog.transform);
         Assert.True(AppController._isDialog);
         GameObject sound = Button(g => { g.AddComponent<SpriteRenderer>(); g.AddComponent<Sound>(); });
+        GameObject music = Button(g => { g.AddComponent<SpriteRenderer>(); g.AddComponent<AudioSource>(); g.AddComponent<Musicbtn>(); }, 0, -5);
         Click(sound);
-        Assert.True(AppController.isSound);
+        Click(music);
+        Assert.True(AppController.isSound && AppController.isMusic);
         Click(close);
         Assert.False(dialog.activeSelf);
         Assert.False(AppController._isDialog);
