@@ -3,7 +3,7 @@ using UnityEngine;
 /// <summary>
 /// The state that the scripts share across objects and levels.
 /// </summary>
-public class AppController : MonoBehaviour
+public static class AppController
 {
     public static bool _isDialog;
     public static bool isRemover;
