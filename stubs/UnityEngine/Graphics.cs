@@ -123,7 +123,6 @@ namespace UnityEngine
     public class Camera : Behaviour
     {
         float? fixedAspect;
-        public bool orthographic { get; set; } = true;
         public float orthographicSize { get; set; } = 5f;
         public float aspect { get { return fixedAspect ?? (float)Screen.width / Screen.height; } set { fixedAspect = value; } }
 

@@ -222,7 +222,7 @@ namespace UnityEngine
 
         internal float worldAngle { get { return parentTransform == null ? angle : parentTransform.worldAngle + angle; } }
 
-        public Vector3 lossyScale
+        internal Vector3 lossyScale
         {
             get
             {
