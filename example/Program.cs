@@ -46,8 +46,7 @@ public static class Program
         new GameObject("AdMob").AddComponent<GoogleMobileAdsDemoScript>();
         if (designPng != null)
         {
-            Texture2D design = new Texture2D(2, 2) { name = Path.GetFileNameWithoutExtension(designPng) };
-            design.LoadImage(File.ReadAllBytes(designPng));
+            Texture2D design = Decode(designPng);
             AppController.saveDesignLoad = Sprite.Create(design, new Rect(0, 0, design.width, design.height), new Vector2(0.5f, 0.5f));
         }
         GameObject page = Page(coloring => coloring.updateDesign = designPng != null);
@@ -61,6 +60,14 @@ public static class Program
         back.image = page;
         save.SetActive(true);
         return (page, save);
+    }
+
+    /// <summary>A PNG file as a texture named after the file.</summary>
+    public static Texture2D Decode(string file)
+    {
+        Texture2D texture = new Texture2D(2, 2) { name = Path.GetFileNameWithoutExtension(file) };
+        texture.LoadImage(File.ReadAllBytes(file));
+        return texture;
     }
 
     public static Texture2D RoundBrush(int size)
@@ -103,8 +110,7 @@ public static class Program
         TestColor saver = page.GetComponent<TestColor>();
         Tap(save.transform.position);
         string file = saver.path;
-        Texture2D saved = new Texture2D(2, 2);
-        saved.LoadImage(File.ReadAllBytes(file));
+        Texture2D saved = Decode(file);
         Console.WriteLine("saved: " + Path.GetFullPath(file) + " (" + saved.width + "x" + saved.height + ", centre " + saved.GetPixel(saved.width / 2, saved.height / 2) + ")");
         Console.WriteLine("level loaded: " + Application.loadedLevel);
     }

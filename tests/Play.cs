@@ -85,10 +85,5 @@ public abstract class Play : IDisposable
 
     protected string Snapshot(string name) { return Path.Combine(root, "DCIM", "Snapshots", name); }
 
-    protected static Texture2D Decode(string file)
-    {
-        Texture2D t = new Texture2D(2, 2);
-        t.LoadImage(File.ReadAllBytes(file));
-        return t;
-    }
+    protected static Texture2D Decode(string file) { return Program.Decode(file); }
 }
