@@ -83,12 +83,16 @@ public class DrageHandler : MonoBehaviour ,IBeginDragHandler, IDragHandler , IEn
 			}
 			positive = true;  
 		}
-		// A left swipe turns the stored speed negative before adding to it.
+		// A left swipe turns the stored speed negative before adding to it, and keeps the sum
+		// at or below zero.
 		if (currentSwipe.x < 0) {
 			if (speed > 0) {
 				speed = -speed; 
 			}
 			speed = speed - currentSwipe.x * 2 * end.x;
+			if (speed > 0) {
+				speed = -speed;
+			}
 			positive = false;
 		}
 	}

@@ -66,6 +66,7 @@ public class MagicDragColoring : MonoBehaviour
 
     void Awake()
     {
+        ReUndo.pix.Clear();
         AppController.isReadyToPaint = true;
         AppController.isFloodFIll = false;
         if (AppController.isMagicScene)

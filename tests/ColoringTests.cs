@@ -189,14 +189,19 @@ public class ColoringTests : Play
 
     static GameObject MagicPage(Texture2D design)
     {
-        if (Camera.main == null) Program.MainCamera();
         AsResource("Tests/magic (0)", design);
+        return MagicPage("Tests/magic (", design.width);
+    }
+
+    static GameObject MagicPage(string path, int size)
+    {
+        if (Camera.main == null) Program.MainCamera();
         return Make("Magic", g =>
         {
             g.AddComponent<SpriteRenderer>();
-            g.AddComponent<BoxCollider2D>().size = new Vector2(design.width / 50f, design.height / 50f);
+            g.AddComponent<BoxCollider2D>().size = new Vector2(size / 50f, size / 50f);
             MagicDragColoring m = g.AddComponent<MagicDragColoring>();
-            m.path = Enumerable.Repeat("Tests/magic (", 10).ToArray();
+            m.path = Enumerable.Repeat(path, 10).ToArray();
             m.Randi = Enumerable.Repeat(1, 10).ToArray();
             m.action = MagicDragColoring.ACTION.APPEAR;
             m.workOn = MagicDragColoring.WORK_ON.DRAG;
@@ -231,6 +236,10 @@ public class ColoringTests : Play
         Assert.Equal(White, Shown(magic).GetPixel(18, 5));
         Assert.Equal(NearWhite, Shown(magic).GetPixel(5, 5));
         Assert.False(AppController.isFloodFIll);
+
+        GameObject shipped = MagicPage("Mandala coloring book/design (", 256);
+        Assert.Equal(256, Page(shipped).width);
+        Assert.Equal(NearWhite, Page(shipped).GetPixel(100, 200));
 
         Texture2D saved = Picture(64, (x, y) => x == 18 ? White : x > 40 ? Blue : NearWhite);
         AppController.saveDesignLoad = SpriteOf(saved);
@@ -327,6 +336,12 @@ public class ColoringTests : Play
         Assert.Equal(Blue, Page(magic).GetPixel(30, 20));
         fill.ResetValue();
         Assert.Equal(NearWhite, Page(magic).GetPixel(30, 20));
+
+        Tap(MagicPixel(magic, 10, 20));
+        Tap(MagicPixel(magic, 30, 20));
+        GameObject reloaded = MagicPage(MagicDesign());
+        reloaded.GetComponent<MagicFillColor>().Undo();
+        Assert.Equal(NearWhite, Page(reloaded).GetPixel(10, 20));
     }
 
     GameObject BrushSprite(AppearDisappearSpirite_Line_Box.ACTION action, Vector3 at)

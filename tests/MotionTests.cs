@@ -130,6 +130,18 @@ public class MotionTests : Play
         Assert.Equal("Speed : 7km/h", speed.text);
         for (int i = 0; i < 100; i++) Frame();
         Assert.Equal("Total Circle : 2", turns.text);
+
+        Host.SendDrag(spinner, new Vector2(700, 640), TouchPhase.Began);
+        Host.SendDrag(spinner, new Vector2(460, 640), TouchPhase.Moved);
+        Host.SendDrag(spinner, new Vector2(460, 640), TouchPhase.Ended);
+        for (int i = 0; i < 3; i++)
+        {
+            Vector3 from = circle.transform.GetChild(0).position;
+            Frame();
+            Vector3 to = circle.transform.GetChild(0).position;
+            Assert.True(from.x * to.y - from.y * to.x < 0); // clockwise
+        }
+        Assert.Equal("Speed : 2km/h", speed.text);
     }
 
     [Fact]
