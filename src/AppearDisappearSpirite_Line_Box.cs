@@ -268,8 +268,8 @@ public class AppearDisappearSpirite_Line_Box : MonoBehaviour {
 			// Converts the screen offset from the sprite's corner to texture pixels, then centres
 			// the brush box on it. A mapped x of 100 with a 32-wide brush spans 84 to 116.
 			Vector2 newTouchPosition = new Vector2 (touchPos.x - rectPositionMin.x, touchPos.y - rectPositionMin.y);
-			Vector2 calLeft = new Vector2 (AppController.getRWidth(newTouchPosition.x) - brushTexture.width / 2, AppController.getRWidth(newTouchPosition.y) - brushTexture.height / 2);
-			Vector2 calRight = new Vector2 (AppController.getRWidth(newTouchPosition.x) + brushTexture.width / 2, AppController.getRWidth(newTouchPosition.y) + brushTexture.height / 2);
+			Vector2 calLeft = new Vector2 (AppController.getRWidth(newTouchPosition.x) - brushTexture.width / 2, AppController.getRHeight(newTouchPosition.y) - brushTexture.height / 2);
+			Vector2 calRight = new Vector2 (AppController.getRWidth(newTouchPosition.x) + brushTexture.width / 2, AppController.getRHeight(newTouchPosition.y) + brushTexture.height / 2);
 
 			int x = Mathf.RoundToInt (calLeft.x);
 			int y = Mathf.RoundToInt (calLeft.y);
@@ -351,7 +351,7 @@ public class AppearDisappearSpirite_Line_Box : MonoBehaviour {
 			Vector2 res = new Vector2 (touchPos.x - rectPositionMin.x, touchPos.y - rectPositionMin.y);
 			for (int x = 0; x < brushTexture.width; x++) {
 				for (int y = 0; y < brushTexture.height; y++) {
-					Vector2 pixelPos1 = new Vector2 (AppController.getRWidth (res.x) - brushTexture.width / 2 + x, AppController.getRWidth (res.y) - brushTexture.height / 2 + y);
+					Vector2 pixelPos1 = new Vector2 (AppController.getRWidth (res.x) - brushTexture.width / 2 + x, AppController.getRHeight (res.y) - brushTexture.height / 2 + y);
 					// Only fully opaque brush pixels count. APPEAR copies the source pixels back
 					// into the painted copy.
 					if (brushTextureColor [x, y].a == 1.0f)
@@ -382,7 +382,7 @@ public class AppearDisappearSpirite_Line_Box : MonoBehaviour {
 			Vector2 res1 = new Vector2 (touchPos.x - rectPositionMin.x, touchPos.y - rectPositionMin.y);
 			for (int x = 0; x < brushTexture.width; x++) {
 				for (int y = 0; y < brushTexture.height; y++) {
-					Vector2 pixelPos1 = new Vector2 (AppController.getRWidth (res1.x) - brushTexture.width / 2 + x, AppController.getRWidth (res1.y) - brushTexture.height / 2 + y);
+					Vector2 pixelPos1 = new Vector2 (AppController.getRWidth (res1.x) - brushTexture.width / 2 + x, AppController.getRHeight (res1.y) - brushTexture.height / 2 + y);
 					if (brushTexture.GetPixel (x, y).a == 1.0f)
 						if (pixelPos1.x < maskedSpriteTexture.width && pixelPos1.x > 0)
 							if (pixelPos1.y < maskedSpriteTexture.height && pixelPos1.y > 0) {

@@ -133,7 +133,7 @@ public class ColorScrool : MonoBehaviour
     float colorCalculate(int codeMin, int codeMax, int NoOfPencil)
     {
         float increaseDecrease = 0f;
-        increaseDecrease = (codeMax - codeMin) / NoOfPencil / 255f;
+        increaseDecrease = (codeMax - codeMin) / (float)NoOfPencil / 255f;
         return increaseDecrease;
     }
 

@@ -17,7 +17,7 @@ public class Coloring : MonoBehaviour
     void Start()
     {
         myPos = transform.position;
-        Vector3 objScreenPos = Camera.main.WorldToScreenPoint(transform.localPosition);
+        Vector3 objScreenPos = Camera.main.WorldToScreenPoint(transform.position);
         transformPixelPosition = new Vector2(objScreenPos.x, objScreenPos.y);
         rectPositionMin = new Vector2(transformPixelPosition.x - AppController.getMWidth(GetComponent<newColoring>().maskedSpriteTexture.width) / 2, transformPixelPosition.y - AppController.getMHeight(GetComponent<newColoring>().maskedSpriteTexture.height) / 2);
     }
@@ -60,13 +60,13 @@ public class Coloring : MonoBehaviour
 
     private void Position(Vector2 touchPos)
     {
-        Vector3 objScreenPos = Camera.main.WorldToScreenPoint(transform.localPosition);
+        Vector3 objScreenPos = Camera.main.WorldToScreenPoint(transform.position);
         transformPixelPosition = new Vector2(objScreenPos.x, objScreenPos.y);
         rectPositionMin = new Vector2(transformPixelPosition.x - AppController.getMWidth(GetComponent<newColoring>().maskedSpriteTexture.width) / 2, transformPixelPosition.y - AppController.getMHeight(GetComponent<newColoring>().maskedSpriteTexture.height) / 2);
 
         Vector2 XYasPerScreenHeight, XY;
         Vector2 difference = new Vector2(touchPos.x - transformPixelPosition.x, touchPos.y - transformPixelPosition.y);
-        Vector2 XY_scale = new Vector2((difference.x / transform.localScale.y) + transformPixelPosition.x, (difference.y / transform.localScale.y) + transformPixelPosition.y);
+        Vector2 XY_scale = new Vector2((difference.x / transform.localScale.x) + transformPixelPosition.x, (difference.y / transform.localScale.y) + transformPixelPosition.y);
         XYasPerScreenHeight = new Vector2((XY_scale.x - rectPositionMin.x), (XY_scale.y - rectPositionMin.y));
 
         TextureExtension.FloodFillArea(GetComponent<newColoring>().maskedSpriteTexture, Mathf.RoundToInt(AppController.getRWidth(XYasPerScreenHeight.x)), Mathf.RoundToInt(AppController.getRHeight(XYasPerScreenHeight.y)), AppController.c);

@@ -97,7 +97,7 @@ public class MagicDragColoring : MonoBehaviour
         CreateDummySprite();
         originalSpriteTexture = GetComponent<SpriteRenderer>().sprite.texture;
 
-        Vector3 worldPos = Camera.main.WorldToScreenPoint(transform.localPosition);
+        Vector3 worldPos = Camera.main.WorldToScreenPoint(transform.position);
 
         transformPixelPosition = new Vector2(worldPos.x, worldPos.y);
 
@@ -295,7 +295,7 @@ public class MagicDragColoring : MonoBehaviour
     void PaintIt(Vector2 touchPos)
     {
         //Calculate the position
-        Vector3 worldPos = Camera.main.WorldToScreenPoint(transform.localPosition);
+        Vector3 worldPos = Camera.main.WorldToScreenPoint(transform.position);
 
         transformPixelPosition = new Vector2(worldPos.x, worldPos.y);
 
@@ -310,7 +310,7 @@ public class MagicDragColoring : MonoBehaviour
                 {
                     //	Calculate the new position after the transform applies
 
-                    Vector2 touchPosCorrected = new Vector2(((touchPos.x - transformPixelPosition.x) / transform.localScale.y) + transformPixelPosition.x, ((touchPos.y - transformPixelPosition.y) / transform.localScale.y) + transformPixelPosition.y);
+                    Vector2 touchPosCorrected = new Vector2(((touchPos.x - transformPixelPosition.x) / transform.localScale.x) + transformPixelPosition.x, ((touchPos.y - transformPixelPosition.y) / transform.localScale.y) + transformPixelPosition.y);
 
                     //	Calculate the position of the Target relevent to origin
                     Vector2 pixelUV = new Vector2(touchPosCorrected.x - targetRectPosition_BottomLeft.x, touchPosCorrected.y - targetRectPosition_BottomLeft.y);
@@ -344,7 +344,7 @@ public class MagicDragColoring : MonoBehaviour
 
                     //Get the pixel for the Original Sprite Texture
                     Color[] spritePixels = maskedSpriteTexture.GetPixels(startX, startY, xEndPixel, yEndPixel);
-                    Color[] brushPixels = brushTexture.GetPixels(0, 0, xEndPixel, yEndPixel);
+                    Color[] brushPixels = brushTexture.GetPixels(xStartPixel, yStartPixel, xEndPixel, yEndPixel);
                     //Set the color that we are coloring with
                     if (AppController.isRemover)
                     {
@@ -363,9 +363,11 @@ public class MagicDragColoring : MonoBehaviour
                         }
                         else
                         {
+                            brushTextureColor = originalSpriteTexture.GetPixels(startX, startY, xEndPixel, yEndPixel);
                             for (int i = 0; i < brushTextureColor.Length; i++)
                             {
-                                brushTextureColor[i].a = 0;
+                                if (brushTextureColor[i] != Color.black && brushPixels[i].a != 0)
+                                    brushTextureColor[i].a = 0;
                             }
                         }
                     }
@@ -373,11 +375,14 @@ public class MagicDragColoring : MonoBehaviour
                     {
                         if (isColor)
                         {
+                            brushTextureColor = originalSpriteTexture.GetPixels(startX, startY, xEndPixel, yEndPixel);
                             for (int i = 0; i < brushTextureColor.Length; i++)
                             {
                                 if (brushTextureColor[i] != Color.black)
                                 {
                                     brushTextureColor[i] = AppController.c;
+                                    if (brushPixels[i].a == 0)
+                                        brushTextureColor[i] = spritePixels[i];
                                 }
                             }
                         }

@@ -19,7 +19,7 @@ public class MagicFillColor : MonoBehaviour
 
     void Start()
     {
-        Vector3 worldPos = Camera.main.WorldToScreenPoint(transform.localPosition);
+        Vector3 worldPos = Camera.main.WorldToScreenPoint(transform.position);
 
         transformPixelPosition = new Vector2(worldPos.x, worldPos.y);
 
@@ -77,27 +77,27 @@ public class MagicFillColor : MonoBehaviour
     void Position(Vector2 touchPos)
     {
         //Calculate the position
-        Vector3 worldPos = Camera.main.WorldToScreenPoint(transform.localPosition);
+        Vector3 worldPos = Camera.main.WorldToScreenPoint(transform.position);
 
         transformPixelPosition = new Vector2(worldPos.x, worldPos.y);
 
         rectPositionMin = new Vector2(transformPixelPosition.x - AppController.getMWidth(GetComponent<MagicDragColoring>().maskedSpriteTexture.width) / 2, transformPixelPosition.y - AppController.getMHeight(GetComponent<MagicDragColoring>().maskedSpriteTexture.height) / 2);
 
         //Calculate the new position after the transform applies
-        Vector2 touchPosCorrected = new Vector2(((touchPos.x - transformPixelPosition.x) / transform.localScale.y) + transformPixelPosition.x, ((touchPos.y - transformPixelPosition.y) / transform.localScale.y) + transformPixelPosition.y);
+        Vector2 touchPosCorrected = new Vector2(((touchPos.x - transformPixelPosition.x) / transform.localScale.x) + transformPixelPosition.x, ((touchPos.y - transformPixelPosition.y) / transform.localScale.y) + transformPixelPosition.y);
         //Calculate the position of the Target relevent to origin
         Vector2 pixelUV = new Vector2(touchPosCorrected.x - rectPositionMin.x, touchPosCorrected.y - rectPositionMin.y);
 
         ReUndo.pix.Add(GetComponent<MagicDragColoring>().maskedSpriteTexture.GetPixels());
         //Execute FloodFillArea Function to fill the Color RGB Pixel.
 
-        TextureExtension.FloodFillAreaForMagicWork(GetComponent<MagicDragColoring>().maskedSpriteTexture, Mathf.RoundToInt(AppController.getRWidth(pixelUV.x / 2)), Mathf.RoundToInt(AppController.getRWidth(pixelUV.y / 2)), AppController.c);
+        TextureExtension.FloodFillAreaForMagicWork(GetComponent<MagicDragColoring>().maskedSpriteTexture, Mathf.RoundToInt(AppController.getRWidth(pixelUV.x / 2)), Mathf.RoundToInt(AppController.getRHeight(pixelUV.y / 2)), AppController.c);
 
         if (AppController.isSameColor)
         {
             Color tmp = AppController.c;
             AppController.isSameColor = false;
-            TextureExtension.FloodFillAreaForMagicWork1(GetComponent<MagicDragColoring>().maskedSpriteTexture, Mathf.RoundToInt(AppController.getRWidth(pixelUV.x / 2)), Mathf.RoundToInt(AppController.getRWidth(pixelUV.y / 2)), new Color(tmp.r, tmp.g, tmp.b, 0));
+            TextureExtension.FloodFillAreaForMagicWork1(GetComponent<MagicDragColoring>().maskedSpriteTexture, Mathf.RoundToInt(AppController.getRWidth(pixelUV.x / 2)), Mathf.RoundToInt(AppController.getRHeight(pixelUV.y / 2)), new Color(tmp.r, tmp.g, tmp.b, 0));
         }
         GetComponent<MagicDragColoring>().maskedSpriteTexture.Apply();
     }

@@ -71,6 +71,7 @@ public class TestColor : MonoBehaviour
         texture.Apply();
 
         byte[] _bytes = texture.EncodeToPNG();
+        Destroy(texture);
 
         string imageName = "mandala" + PlayerPrefs.GetInt("DesignNum");
 
@@ -99,6 +100,7 @@ public class TestColor : MonoBehaviour
         texture.Apply();
 
         byte[] _bytes = texture.EncodeToPNG();
+        Destroy(texture);
 
         string imageName = "mandalaMagic" + PlayerPrefs.GetInt("DesignNumMagic");
         

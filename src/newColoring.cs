@@ -145,7 +145,7 @@ public class newColoring : MonoBehaviour
         
                 // Getting mask sprite and it maps exactly to stencil object its visible
 
-              Vector3 spriteCenter =Camera.main.WorldToScreenPoint (this.transform.localPosition);
+              Vector3 spriteCenter =Camera.main.WorldToScreenPoint (this.transform.position);
               transformPixelPosition =new Vector2(spriteCenter.x,spriteCenter.y);
             // Getting position of the brush at actaul image size
     
@@ -159,7 +159,7 @@ public class newColoring : MonoBehaviour
                 break;
             case ACTION.APPEAR:
                     //Calculating the position
-                       Vector2 mm = new Vector2((touchPos.x-transformPixelPosition.x)/this.transform.localScale.y+transformPixelPosition.x, (touchPos.y-transformPixelPosition.y)/this.transform.localScale.y+transformPixelPosition.y);
+                       Vector2 mm = new Vector2((touchPos.x-transformPixelPosition.x)/this.transform.localScale.x+transformPixelPosition.x, (touchPos.y-transformPixelPosition.y)/this.transform.localScale.y+transformPixelPosition.y);
                        Vector2	pp= new Vector2(mm.x-targetRectPosition_BottomLeft.x,mm.y-targetRectPosition_BottomLeft.y);	
                        Vector2 brushCenterOnImage = new Vector2(AppController.getRWidth(pp.x / 2) - brushTexture.width / 2, AppController.getRHeight(pp.y / 2) - brushTexture.height / 2);
                       Vector2 brushOver = new Vector2(AppController.getRWidth(pp.x / 2) + brushTexture.width / 2, AppController.getRHeight(pp.y / 2) + brushTexture.height / 2);
@@ -191,7 +191,6 @@ public class newColoring : MonoBehaviour
                             else
                             {
                                 AppController.allow = true;
-                                break;
                             }
                         }
                     }

@@ -73,9 +73,14 @@ public class ColoringTests : Play
         GameObject page = PageFromResources(design);
         Frame();
         AppController.c = Blue;
-        Tap(Pixel(page, design, 30, 30)); // PaintIt reads the pixel at (30/2 - 8, 30/2 - 8), in the mask
+        Tap(Pixel(page, design, 30, 30)); // PaintIt reads the brush square from (30/2 - 8, 30/2 - 8), in the mask
         Assert.False(AppController.allow);
         Assert.Equal(White, Shown(page).GetPixel(30, 30));
+        // A mask at 10..19: the brush square from (6, 6) starts clear but holds the mask
+        Texture2D inner = Picture(64, (x, y) => x == 32 ? Black : x >= 10 && x < 20 && y >= 10 && y < 20 ? Red : White);
+        GameObject other = Program.Page(c => { c.blankPage = true; c.GetComponent<SpriteRenderer>().sprite = SpriteOf(inner); });
+        Tap(Pixel(other, inner, 28, 28));
+        Assert.Equal(White, Shown(other).GetPixel(28, 28));
 
         AppController._isDialog = true;
         Tap(Pixel(page, design, 48, 40));
@@ -279,6 +284,22 @@ public class ColoringTests : Play
         Frame(Finger(MagicPixel(magic, 35, 25), TouchPhase.Began));
         Frame(Finger(MagicPixel(magic, 35, 25), TouchPhase.Ended));
         Assert.Equal(0f, Page(magic).GetPixel(35, 25).a);
+
+        // In colour mode the brush paints or erases its round shape and keeps the black lines
+        magic.SetActive(false);
+        AppController.saveDesignLoad = SpriteOf(Picture(64, (x, y) => x == 18 ? White : x == 30 ? Black : NearWhite));
+        AppController.isMagicScene = true;
+        GameObject coloured = MagicPage(MagicDesign());
+        coloured.GetComponent<MagicDragColoring>().isColor = true;
+        foreach (bool remover in new[] { false, true })
+        {
+            AppController.isRemover = remover;
+            Frame(Finger(MagicPixel(coloured, 30, 20), TouchPhase.Began));
+            Frame(Finger(MagicPixel(coloured, 30, 20), TouchPhase.Ended));
+            Assert.Equal(new Color(Blue.r, Blue.g, Blue.b, remover ? 0 : 1), Page(coloured).GetPixel(29, 20));
+            Assert.Equal(Black, Page(coloured).GetPixel(30, 20));
+            Assert.Equal(NearWhite, Page(coloured).GetPixel(26, 16));
+        }
     }
 
     [Fact]
@@ -304,6 +325,15 @@ public class ColoringTests : Play
 
         Tap(MagicPixel(magic, 10, 20));
         Assert.Equal(new Color(Blue.r, Blue.g, Blue.b, 0), Page(magic).GetPixel(0, 63));
+
+        // On a screen wider than the camera's view, the tap's row still maps by the height
+        magic.SetActive(false);
+        Host.SetScreen(1440, 1280);
+        GameObject rows = MagicPage(Picture(64, (x, y) => y == 30 ? Black : White));
+        FillMode();
+        Tap(MagicPixel(rows, 10, 40));
+        Assert.Equal(Blue, Page(rows).GetPixel(10, 50));
+        Assert.Equal(NearWhite, Page(rows).GetPixel(10, 10));
     }
 
     [Fact]

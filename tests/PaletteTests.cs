@@ -57,9 +57,9 @@ public class PaletteTests : Play
         Assert.False(AppController.multiColor);
         Assert.True(box.transform.GetChild(6).GetChild(0).gameObject.GetComponent<Image>().enabled);
         Assert.False(box.transform.GetChild(5).GetChild(0).gameObject.GetComponent<Image>().enabled);
-        // family 6: r stays 170, g climbs (148 - 0) / 5 / 255 a shade
-        Assert.Equal(new Color(170 / 255f, 29 / 255f, 159 / 255f), Of(shades, 0));
-        Assert.Equal(new Color(170 / 255f, 145 / 255f, 171 / 255f), Of(shades, 4));
+        // family 6: r stays 170, g climbs (148 - 0) / 5 / 255 a shade to reach 148
+        Assert.Equal(new Color(170 / 255f, 29.6f / 255f, 159 / 255f), Of(shades, 0));
+        Assert.Equal(new Color(170 / 255f, 148 / 255f, 171 / 255f), Of(shades, 4));
 
         ColorScrool last = box.transform.GetChild(49).gameObject.GetComponent<ColorScrool>();
         last.onClickColor();
