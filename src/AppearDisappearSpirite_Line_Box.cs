@@ -20,7 +20,7 @@ public class AppearDisappearSpirite_Line_Box : MonoBehaviour {
 	public Texture2D originalSpriteTexture;
 	private Texture2D maskedSpriteTexture;
 	private Color colorPixel;
-	private Color color = new Color (0, 0, 0, 0);
+	private Color color = Color.clear;
 	private Color maskCOlor;
 	private Vector2 rectPositionMin;
 	private Vector2 touchPos;

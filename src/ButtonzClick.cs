@@ -97,7 +97,7 @@ public class ButtonzClick : MonoBehaviour {
         // Resets this button and its siblings to normal size first, so only one stays enlarged.
         for (int i = 0; i < transform.parent.gameObject.transform.childCount; i++)
         {
-            transform.parent.gameObject.transform.GetChild(i).transform.localScale = new Vector3(1f, 1f, 1f);
+            transform.parent.gameObject.transform.GetChild(i).transform.localScale = Vector3.one;
         }
         transform.localScale = new Vector3(1.1f,1.1f,1);
         // After 0.2 seconds the button returns to its normal size.
@@ -105,7 +105,7 @@ public class ButtonzClick : MonoBehaviour {
     }
     void small()
     {
-        transform.localScale = new Vector3(1f, 1f, 1);
+        transform.localScale = Vector3.one;
     }
 
     public void LoadBack()

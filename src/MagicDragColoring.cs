@@ -39,7 +39,7 @@ public class MagicDragColoring : MonoBehaviour
 
     public bool thisItemSelected = false;
 
-    Color color = new Color(0,0,0,0);
+    Color color = Color.clear;
     Color colorPixel;
     Vector2 transformPixelPosition;
     Vector2 targetRectPosition_BottomLeft;
@@ -154,7 +154,7 @@ public class MagicDragColoring : MonoBehaviour
                 }
                 else
                 {
-                    pix[i] = new Color(1, 1, 1, 1);
+                    pix[i] = Color.white;
                 }
             }
         }

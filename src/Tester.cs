@@ -17,9 +17,9 @@ public class Tester: MonoBehaviour {
 	public float MAXSCALE = 7.0f;
 	public float MIN_SCALE=1.0f;
 	Vector2 offset;
-	private Vector2 prevDist = new Vector2 (0.0f, 0.0f);
-	private Vector2 curDist = new Vector2 (0.0f, 0.0f);
-	private Vector2 midPoint = new Vector2 (0.0f, 0.0f);
+	private Vector2 prevDist = Vector2.zero;
+	private Vector2 curDist = Vector2.zero;
+	private Vector2 midPoint = Vector2.zero;
 
 	bool isMousePressed=false;
 	Vector2 ScreenSize;

@@ -38,7 +38,7 @@ public class newColoring : MonoBehaviour
     public int stepSize = 1;
     Texture2D nugTexture;
     public bool isColor;
-    Color color = new Color(0, 0, 0, 0);
+    Color color = Color.clear;
     public Color[] colorValue;
     Sprite tempSprite;
     public bool isshine;
@@ -113,7 +113,7 @@ public class newColoring : MonoBehaviour
             for (int i = 0; i < pix.Length; i++)
             {
 
-                if (pix[i] == new Color(1f, 0, 0, 1f))
+                if (pix[i] == Color.red)
                 {
                     pixList.Add(i);
                     pix[i].a = 0;
