@@ -132,16 +132,12 @@ public class ColorScrool : MonoBehaviour
 
     float colorCalculate(int codeMin, int codeMax, int NoOfPencil)
     {
-        float increaseDecrease = 0f;
-        increaseDecrease = (codeMax - codeMin) / (float)NoOfPencil / 255f;
-        return increaseDecrease;
+        return (codeMax - codeMin) / (float)NoOfPencil / 255f;
     }
 
     float valueFind(int val)
     {
-        float val1 = 0f;
-        val1 = val / 255f;
-        return val1;
+        return val / 255f;
     }
 
 

@@ -64,7 +64,7 @@ public class Coloring : MonoBehaviour
         transformPixelPosition = new Vector2(objScreenPos.x, objScreenPos.y);
         rectPositionMin = new Vector2(transformPixelPosition.x - AppController.getMWidth(GetComponent<newColoring>().maskedSpriteTexture.width) / 2, transformPixelPosition.y - AppController.getMHeight(GetComponent<newColoring>().maskedSpriteTexture.height) / 2);
 
-        Vector2 XYasPerScreenHeight, XY;
+        Vector2 XYasPerScreenHeight;
         Vector2 difference = new Vector2(touchPos.x - transformPixelPosition.x, touchPos.y - transformPixelPosition.y);
         Vector2 XY_scale = new Vector2((difference.x / transform.localScale.x) + transformPixelPosition.x, (difference.y / transform.localScale.y) + transformPixelPosition.y);
         XYasPerScreenHeight = new Vector2((XY_scale.x - rectPositionMin.x), (XY_scale.y - rectPositionMin.y));

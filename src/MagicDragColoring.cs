@@ -275,11 +275,8 @@ public class MagicDragColoring : MonoBehaviour
             {
                 if (detected)
                 {
-                    if (detected)
-                    {
-                        started = false;
-                        detected = false;
-                    }
+                    started = false;
+                    detected = false;
                 }
             }
             else
@@ -337,10 +334,7 @@ public class MagicDragColoring : MonoBehaviour
                     int xEndPixel = endX - startX;
                     int yEndPixel = endY - startY;
 
-                    //Calculate Stepsize
-                    int stepLenght = xEndPixel * yEndPixel;
-
-                    Color[] brushTextureColor = new Color[stepLenght];
+                    Color[] brushTextureColor;
 
                     //Get the pixel for the Original Sprite Texture
                     Color[] spritePixels = maskedSpriteTexture.GetPixels(startX, startY, xEndPixel, yEndPixel);
@@ -416,11 +410,7 @@ public class MagicDragColoring : MonoBehaviour
     public void FirstTime()
     {
         Color color = new Color(0.996f, 0.996f, 0.996f, 0);
-        int length1 = maskedSpriteTexture.width * maskedSpriteTexture.height;
-        Color[] tempTextureColor = new Color[length1];
-
-        Color[] spritePixels = maskedSpriteTexture.GetPixels(0, 0, maskedSpriteTexture.width, maskedSpriteTexture.height);
-        tempTextureColor = originalSpriteTexture.GetPixels(0, 0, maskedSpriteTexture.width, maskedSpriteTexture.height);
+        Color[] tempTextureColor = originalSpriteTexture.GetPixels(0, 0, maskedSpriteTexture.width, maskedSpriteTexture.height);
 
         if (!AppController.isMagicScene)
         {

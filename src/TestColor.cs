@@ -53,7 +53,6 @@ public class TestColor : MonoBehaviour
     }
     public void TakeScreenshot()
     {
-        Sprite tempSprite = GetComponent<SpriteRenderer>().sprite;
         Texture2D texture = new Texture2D((int)GetComponent<SpriteRenderer>().sprite.rect.width, (int)GetComponent<SpriteRenderer>().sprite.rect.height);
         int texWidth = texture.width;
         int texHeight = texture.height;
@@ -87,7 +86,6 @@ public class TestColor : MonoBehaviour
 
     public void TakeScreenshot1()
     {
-        Sprite tempSprite = GetComponent<SpriteRenderer>().sprite;
         Texture2D texture = new Texture2D((int)GetComponent<SpriteRenderer>().sprite.rect.width, (int)GetComponent<SpriteRenderer>().sprite.rect.height);
         int texWidth = texture.width;
         int texHeight = texture.height;
@@ -127,14 +125,9 @@ public class TestColor : MonoBehaviour
             {
 
                 byte[] _bytes = File.ReadAllBytes(direactoryToSave);//fileContent contains the file content (byte[])
-                int containerWidth = GetComponent<SpriteRenderer>().sprite.texture.width;
-                int containerHeight = GetComponent<SpriteRenderer>().sprite.texture.height;
-
                 Texture2D _Texture = new Texture2D(Screen.width, Screen.height, TextureFormat.RGBA32, false);
 
                 _Texture.LoadImage(_bytes);
-
-                Rect rect = new Rect(0, 0, Screen.width, Screen.height);
 
                 GetComponent<SpriteRenderer>().sprite = Sprite.Create(_Texture, GetComponent<SpriteRenderer>().sprite.rect, new Vector2(0.5f, 0.5f));
             }

@@ -30,7 +30,7 @@ public class Tester: MonoBehaviour {
 	void Awake(){
 		imDoingSomething = false;
 
-		ScreenSize =(Vector2) Camera.main.ScreenToWorldPoint (new Vector2 (Screen.width, Screen.height));
+		ScreenSize = Camera.main.ScreenToWorldPoint (new Vector2 (Screen.width, Screen.height));
 		isMousePressed = false;
 	}
 	// Use this for initialization

@@ -207,10 +207,7 @@ public class newColoring : MonoBehaviour
         Color color = new Color(0.996f, 0.996f, 0.996f, 0);
        
 
-        int a = maskedSpriteTexture.width * maskedSpriteTexture.height;
-        Color[] pixelsToFill = new Color[a];
-        Color[] pixels = maskedSpriteTexture.GetPixels(0, 0, maskedSpriteTexture.width, maskedSpriteTexture.height);
-        pixelsToFill = originalSpriteTexture.GetPixels(0, 0, maskedSpriteTexture.width, maskedSpriteTexture.height);
+        Color[] pixelsToFill = originalSpriteTexture.GetPixels(0, 0, maskedSpriteTexture.width, maskedSpriteTexture.height);
         if (!updateDesign)
         {
             for (int p = 0; p < pixelsToFill.Length; p++)
