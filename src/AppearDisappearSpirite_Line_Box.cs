@@ -65,10 +65,10 @@ public class AppearDisappearSpirite_Line_Box : MonoBehaviour {
 		// This must run before rectPositionMin, which reads the masked texture's width.
 		CreateDummySprite ();//create the masked sprite
 		Vector3 temp = Camera.main.WorldToScreenPoint (transform.position);
-		Vector2 avg = new Vector2 (temp.x, temp.y);
+		Vector2 spriteCenter = new Vector2 (temp.x, temp.y);
 		// This is the screen position of the sprite's lower-left corner: the centre minus half the
 		// scaled size. A centre x of 400 and a scaled width of 256 give 272.
-		rectPositionMin = new Vector2 (avg.x - AppController.getMWidth (maskedSpriteTexture.width) / 2, avg.y - AppController.getMHeight (maskedSpriteTexture.height) / 2);
+		rectPositionMin = new Vector2 (spriteCenter.x - AppController.getMWidth (maskedSpriteTexture.width) / 2, spriteCenter.y - AppController.getMHeight (maskedSpriteTexture.height) / 2);
 		//diclare to the alpha values for the action performed appear or disappear
 		switch (action) {
 		case ACTION.APPEAR:
@@ -139,32 +139,32 @@ public class AppearDisappearSpirite_Line_Box : MonoBehaviour {
 							// These are the slope s = dy/dx and the intercept c in screen pixels.
 							// Dividing by zero gives infinity or NaN rather than throwing, so the
 							// vertical case is tested afterwards.
-							float x1 = Input.mousePosition.y - lastTouchMovePosition.y;
-							float x2 = Input.mousePosition.x - lastTouchMovePosition.x;
-							float s = x1/x2;
+							float dy = Input.mousePosition.y - lastTouchMovePosition.y;
+							float dx = Input.mousePosition.x - lastTouchMovePosition.x;
+							float s = dy/dx;
 							float c = Input.mousePosition.y - s*Input.mousePosition.x;
 							
 							// For a vertical line, walk up from the lower end. For example, y 100
 							// to 110 with stepSize 2 paints 100, 102, …, 110.
-							if(x2==0)
+							if(dx==0)
 							{
 								float x = lastTouchMovePosition.x;
 								float y = lastTouchMovePosition.y;
 								
-								float x5 = Input.mousePosition.x;
-								float y5 = Input.mousePosition.y;
+								float xEnd = Input.mousePosition.x;
+								float yEnd = Input.mousePosition.y;
 								
 								
-								if(y>y5)
+								if(y>yEnd)
 								{
-									x5 = lastTouchMovePosition.x;
-									y5 = lastTouchMovePosition.y;
+									xEnd = lastTouchMovePosition.x;
+									yEnd = lastTouchMovePosition.y;
 									x = Input.mousePosition.x;
 									y = Input.mousePosition.y;
 								}
 								
 								PaintIt (new Vector2(x,y));
-								for(float i = (int)y+(stepSize);i<=(int)y5;i=i+(stepSize))
+								for(float i = (int)y+(stepSize);i<=(int)yEnd;i=i+(stepSize))
 								{
 									
 									PaintIt (new Vector2(x,i));
@@ -175,21 +175,21 @@ public class AppearDisappearSpirite_Line_Box : MonoBehaviour {
 								float x = lastTouchMovePosition.x;
 								float y = lastTouchMovePosition.y;
 								
-								float x5 = Input.mousePosition.x;
-								float y5 = Input.mousePosition.y;
+								float xEnd = Input.mousePosition.x;
+								float yEnd = Input.mousePosition.y;
 								
 								
-								if(x>x5)
+								if(x>xEnd)
 								{
-									x5 = lastTouchMovePosition.x;
-									y5 = lastTouchMovePosition.y;
+									xEnd = lastTouchMovePosition.x;
+									yEnd = lastTouchMovePosition.y;
 									x = Input.mousePosition.x;
 									y = Input.mousePosition.y;
 								}
 								
 								PaintIt (new Vector2(x,y));
 								float y1 = y;
-								for(float i = (int)x+(stepSize);i<=(int)x5;i=i+(stepSize))
+								for(float i = (int)x+(stepSize);i<=(int)xEnd;i=i+(stepSize))
 								{
 									y1 = s*i+c;
 									PaintIt (new Vector2(i,y1));
@@ -199,13 +199,13 @@ public class AppearDisappearSpirite_Line_Box : MonoBehaviour {
 								float x = lastTouchMovePosition.x;
 								float y = lastTouchMovePosition.y;
 								
-								float x5 = Input.mousePosition.x;
-								float y5 = Input.mousePosition.y;
+								float xEnd = Input.mousePosition.x;
+								float yEnd = Input.mousePosition.y;
 								
-								if(y>y5)
+								if(y>yEnd)
 								{
-									x5 = lastTouchMovePosition.x;
-									y5 = lastTouchMovePosition.y;
+									xEnd = lastTouchMovePosition.x;
+									yEnd = lastTouchMovePosition.y;
 									x = Input.mousePosition.x;
 									y = Input.mousePosition.y;
 								}
@@ -214,7 +214,7 @@ public class AppearDisappearSpirite_Line_Box : MonoBehaviour {
 								float lineX = x;
 								
 								
-								for(float i = (int)y+(stepSize);i<=(int)y5;i=i+(stepSize))
+								for(float i = (int)y+(stepSize);i<=(int)yEnd;i=i+(stepSize))
 								{
 									// On a steep line, x moves 1/s for each unit of y. With s = 4
 									// and stepSize 2, it moves 0.5 per step.

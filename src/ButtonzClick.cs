@@ -7,7 +7,7 @@ public class ButtonzClick : MonoBehaviour {
     public GameObject load,colorScrool,smileScrool,saveImage;
     AudioSource SoundSource;
 
-    void checker()
+    void randomFillMethod()
     {
         // k runs from 0 to 5; with 0 the fill method stays as set in the scene.
         int k=Random.Range(0,6);
@@ -46,7 +46,7 @@ public class ButtonzClick : MonoBehaviour {
             SoundSource.clip = Resources.Load("Mandala coloring book/click") as AudioClip;
             SoundSource.volume = 0.8f;
         }
-        checker();
+        randomFillMethod();
 	}
 	
 	// Update is called once per frame

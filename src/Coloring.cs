@@ -64,18 +64,18 @@ public class Coloring : MonoBehaviour
         transformPixelPosition = new Vector2(objScreenPos.x, objScreenPos.y);
         rectPositionMin = new Vector2(transformPixelPosition.x - AppController.getMWidth(GetComponent<newColoring>().maskedSpriteTexture.width) / 2, transformPixelPosition.y - AppController.getMHeight(GetComponent<newColoring>().maskedSpriteTexture.height) / 2);
 
-        Vector2 XYasPerScreenHeight;
+        Vector2 pixelUV;
         Vector2 difference = new Vector2(touchPos.x - transformPixelPosition.x, touchPos.y - transformPixelPosition.y);
-        Vector2 XY_scale = new Vector2((difference.x / transform.localScale.x) + transformPixelPosition.x, (difference.y / transform.localScale.y) + transformPixelPosition.y);
-        XYasPerScreenHeight = new Vector2((XY_scale.x - rectPositionMin.x), (XY_scale.y - rectPositionMin.y));
+        Vector2 touchPosCorrected = new Vector2((difference.x / transform.localScale.x) + transformPixelPosition.x, (difference.y / transform.localScale.y) + transformPixelPosition.y);
+        pixelUV = new Vector2((touchPosCorrected.x - rectPositionMin.x), (touchPosCorrected.y - rectPositionMin.y));
 
-        TextureExtension.FloodFillArea(GetComponent<newColoring>().maskedSpriteTexture, Mathf.RoundToInt(AppController.getRWidth(XYasPerScreenHeight.x)), Mathf.RoundToInt(AppController.getRHeight(XYasPerScreenHeight.y)), AppController.c);
+        TextureExtension.FloodFillArea(GetComponent<newColoring>().maskedSpriteTexture, Mathf.RoundToInt(AppController.getRWidth(pixelUV.x)), Mathf.RoundToInt(AppController.getRHeight(pixelUV.y)), AppController.c);
 
         if (AppController.isSameColor == true)
         {
             Color c = AppController.c;
             AppController.isSameColor = false;
-            TextureExtension.FloodFillArea1(GetComponent<newColoring>().maskedSpriteTexture, Mathf.RoundToInt(AppController.getRWidth(XYasPerScreenHeight.x)), Mathf.RoundToInt(AppController.getRHeight(XYasPerScreenHeight.y)), new Color(c.r, c.g, c.b, 0));
+            TextureExtension.FloodFillArea1(GetComponent<newColoring>().maskedSpriteTexture, Mathf.RoundToInt(AppController.getRWidth(pixelUV.x)), Mathf.RoundToInt(AppController.getRHeight(pixelUV.y)), new Color(c.r, c.g, c.b, 0));
         }
 
         GetComponent<newColoring>().maskedSpriteTexture.Apply();

@@ -44,8 +44,8 @@ public class DragSelection : MonoBehaviour
         if (detected)
         {
             transform.localPosition = new Vector3(Mathf.Clamp(Utility.getPositionVector2().x + offset.x, -2.75f, 2.7f), transform.localPosition.y, transform.position.z);
-            var zoomper = test * transform.localPosition.x;
-            OtherObject.transform.localPosition = new Vector3(-zoomper, OtherObject.transform.localPosition.y, OtherObject.transform.position.z);
+            var otherOffset = test * transform.localPosition.x;
+            OtherObject.transform.localPosition = new Vector3(-otherOffset, OtherObject.transform.localPosition.y, OtherObject.transform.position.z);
 
             if (Utility.getTouched_Phase2D(0) == TouchPhase.Ended || Utility.getTouched_Phase2D(0) == TouchPhase.Canceled)
             {

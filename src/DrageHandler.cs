@@ -8,7 +8,7 @@ public class DrageHandler : MonoBehaviour ,IBeginDragHandler, IDragHandler , IEn
 	public GameObject circle;
 	public GameObject hand;
 	Vector2  end;
-	Vector2 offset;
+	Vector2 start;
 	Vector2 currentSwipe;
 	bool running;
 	float timer;
@@ -21,7 +21,7 @@ public class DrageHandler : MonoBehaviour ,IBeginDragHandler, IDragHandler , IEn
 	public void OnBeginDrag (PointerEventData eventData)
 	{
 		hand.SetActive (false);
-		offset = Camera.main.ScreenToWorldPoint( eventData.position );
+		start = Camera.main.ScreenToWorldPoint( eventData.position );
 	}
 	public void OnDrag(PointerEventData data)
 	{
@@ -69,7 +69,7 @@ public class DrageHandler : MonoBehaviour ,IBeginDragHandler, IDragHandler , IEn
 	{
 		
 		// Only the sign and size of x are used after Normalize.
-		currentSwipe = new Vector2 (end.x - offset.x, end.y - offset.y);
+		currentSwipe = new Vector2 (end.x - start.x, end.y - start.y);
 		
 		currentSwipe.Normalize ();
 		

@@ -10,9 +10,9 @@ public class GameLoopEndChartBoost : MonoBehaviour {
 	void OnEnable()
 	{
 		// This runs on every enable, so each reactivation tries to show an ad.
-		Fun ();
+		ShowInterstitial ();
 	}
-	void Fun()
+	void ShowInterstitial()
 	{
 		if (PlayerPrefs.GetInt ("RemoveAds") == 0) {
 			if ((Chartboost.hasInterstitial(CBLocation.GameLoopEnd))) {

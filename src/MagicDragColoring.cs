@@ -77,7 +77,7 @@ public class MagicDragColoring : MonoBehaviour
         {
             int a = UnityEngine.Random.Range(0, 10);
 
-            Path1(a, Randi);
+            SetMax(a, Randi);
 
             GetComponent<SpriteRenderer>().sprite = Resources.Load<Sprite>(path[a] + UnityEngine.Random.Range(0, Max) + ")");
         }
@@ -118,15 +118,15 @@ public class MagicDragColoring : MonoBehaviour
         }
     }
 
-    void Path1(int path, int[] Lop)
+    void SetMax(int pathIndex, int[] designCounts)
     {
-        for (int i = 0; i < this.path.Length; i++)
+        for (int i = 0; i < path.Length; i++)
         {
-            if (i == path)
+            if (i == pathIndex)
             {
-                Max = Lop[path];
+                Max = designCounts[pathIndex];
 
-                Debug.Log(i + " : " + Lop[i]);
+                Debug.Log(i + " : " + designCounts[i]);
             }
         }
     }
@@ -199,8 +199,8 @@ public class MagicDragColoring : MonoBehaviour
                     {
                         if (started)
                         {
-                            float i2Slope = (Input.mousePosition.y - lastTouchMovePosition.y) / (Input.mousePosition.x - lastTouchMovePosition.x);
-                            float i2YIntercept = Input.mousePosition.y - i2Slope * Input.mousePosition.x;
+                            float slope = (Input.mousePosition.y - lastTouchMovePosition.y) / (Input.mousePosition.x - lastTouchMovePosition.x);
+                            float yIntercept = Input.mousePosition.y - slope * Input.mousePosition.x;
                             if ((Input.mousePosition.x - lastTouchMovePosition.x) == 0)
                             {
                                 float x1 = lastTouchMovePosition.x, y1 = lastTouchMovePosition.y, x2 = Input.mousePosition.x, y2 = Input.mousePosition.y;
@@ -220,7 +220,7 @@ public class MagicDragColoring : MonoBehaviour
                             }
                             else
                             {
-                                if (i2Slope > -1 && i2Slope < 1)
+                                if (slope > -1 && slope < 1)
                                 {
                                     float x1 = lastTouchMovePosition.x, y1 = lastTouchMovePosition.y, x2 = Input.mousePosition.x, y2 = Input.mousePosition.y;
                                     if (x1 > x2)
@@ -234,7 +234,7 @@ public class MagicDragColoring : MonoBehaviour
                                     float y = y1;
                                     for (int x = ((int)x1) + stepSize; x <= ((int)x2); x += stepSize)
                                     {
-                                        y = i2Slope * x + i2YIntercept;
+                                        y = slope * x + yIntercept;
                                         PaintIt(new Vector2(x, y));
                                     }
                                 }
@@ -252,7 +252,7 @@ public class MagicDragColoring : MonoBehaviour
                                     float x = x1;
                                     for (int y = ((int)y1) + stepSize; y <= ((int)y2); y += stepSize)
                                     {
-                                        x += (1f / i2Slope) * stepSize;
+                                        x += (1f / slope) * stepSize;
                                         PaintIt(new Vector2(x, y));
                                     }
                                 }

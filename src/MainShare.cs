@@ -29,12 +29,12 @@ public class MainShare : MonoBehaviour
     {
         if (!isProcessing)
         {
-            sprite(false);
+            Buttons(false);
             StartCoroutine(ShareScreenshot());
         }
     }
 
-    void sprite(bool value)
+    void Buttons(bool value)
     {
         for (int i = 0; i < otherButtons.Length; i++)
             otherButtons[i].enabled = value;
@@ -63,7 +63,7 @@ public class MainShare : MonoBehaviour
         string shareBody = "https://play.google.com/store/apps/details?id=com.example.paintapp";
         File.WriteAllBytes(destination, dataToSave);
 
-        sprite(true);
+        Buttons(true);
 
         if (!Application.isEditor)
         {

@@ -118,13 +118,13 @@ public class TestColor : MonoBehaviour
     {
         if (Directory.Exists(Application.persistentDataPath + "/../../../../DCIM/Snapshots/") == true)
         {
-            string path  =  "mandala"+imageNo;
-            string direactoryToSave = Application.persistentDataPath + "/../../../../DCIM/Snapshots/" + path;
+            string imageName  =  "mandala"+imageNo;
+            string filePath = Application.persistentDataPath + "/../../../../DCIM/Snapshots/" + imageName;
 
-            if (File.Exists(direactoryToSave))
+            if (File.Exists(filePath))
             {
 
-                byte[] _bytes = File.ReadAllBytes(direactoryToSave);//fileContent contains the file content (byte[])
+                byte[] _bytes = File.ReadAllBytes(filePath);//fileContent contains the file content (byte[])
                 Texture2D _Texture = new Texture2D(Screen.width, Screen.height, TextureFormat.RGBA32, false);
 
                 _Texture.LoadImage(_bytes);

@@ -159,10 +159,10 @@ public class newColoring : MonoBehaviour
                 break;
             case ACTION.APPEAR:
                     //Calculating the position
-                       Vector2 mm = new Vector2((touchPos.x-transformPixelPosition.x)/this.transform.localScale.x+transformPixelPosition.x, (touchPos.y-transformPixelPosition.y)/this.transform.localScale.y+transformPixelPosition.y);
-                       Vector2	pp= new Vector2(mm.x-targetRectPosition_BottomLeft.x,mm.y-targetRectPosition_BottomLeft.y);	
-                       Vector2 brushCenterOnImage = new Vector2(AppController.getRWidth(pp.x / 2) - brushTexture.width / 2, AppController.getRHeight(pp.y / 2) - brushTexture.height / 2);
-                      Vector2 brushOver = new Vector2(AppController.getRWidth(pp.x / 2) + brushTexture.width / 2, AppController.getRHeight(pp.y / 2) + brushTexture.height / 2);
+                       Vector2 touchPosCorrected = new Vector2((touchPos.x-transformPixelPosition.x)/this.transform.localScale.x+transformPixelPosition.x, (touchPos.y-transformPixelPosition.y)/this.transform.localScale.y+transformPixelPosition.y);
+                       Vector2	pixelUV= new Vector2(touchPosCorrected.x-targetRectPosition_BottomLeft.x,touchPosCorrected.y-targetRectPosition_BottomLeft.y);	
+                       Vector2 brushCenterOnImage = new Vector2(AppController.getRWidth(pixelUV.x / 2) - brushTexture.width / 2, AppController.getRHeight(pixelUV.y / 2) - brushTexture.height / 2);
+                      Vector2 brushOver = new Vector2(AppController.getRWidth(pixelUV.x / 2) + brushTexture.width / 2, AppController.getRHeight(pixelUV.y / 2) + brushTexture.height / 2);
 
                     int correctX = Mathf.RoundToInt(Mathf.Clamp(brushCenterOnImage.x, 0, brushCenterOnImage.x));
                     int correctY = Mathf.RoundToInt(Mathf.Clamp(brushCenterOnImage.y, 0, brushCenterOnImage.y));
