@@ -5,7 +5,7 @@ public class Coloring : MonoBehaviour
 
     public Vector3 myPos;
     public GameObject load;
-    bool ClickCount;
+    bool clicked;
     float counter, timer;
     private Texture2D originalSpriteTexture;
     private Texture2D maskedSpriteTexture;
@@ -27,9 +27,9 @@ public class Coloring : MonoBehaviour
 
         if (Utility.isClicked_2D (GetComponent<Collider2D> ()) && !AppController._isDialog && AppController.isFloodFIll)
         {
-            ClickCount = true;
+            clicked = true;
         }
-        if (Utility.getTouched_Phase2D (0) == TouchPhase.Ended && AppController.isFloodFIll && ClickCount)
+        if (Utility.getTouched_Phase2D (0) == TouchPhase.Ended && AppController.isFloodFIll && clicked)
         {
             GetComponent<newColoring>().PaintIt(new Vector2(Input.mousePosition.x, Input.mousePosition.y));
             if (AppController.allow == true)
@@ -37,7 +37,7 @@ public class Coloring : MonoBehaviour
 
                 Position(new Vector2(Input.mousePosition.x, Input.mousePosition.y));
             }
-            ClickCount = false;
+            clicked = false;
             counter = 0;
         }
     }

@@ -3,7 +3,7 @@ using UnityEngine;
 public class MagicFillColor : MonoBehaviour
 {
 
-    bool ClickCount = false;
+    bool clicked = false;
     float counter = 0;
     float timer;
 
@@ -34,24 +34,24 @@ public class MagicFillColor : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
-        if (ClickCount)
+        if (clicked)
         {
             counter += Time.deltaTime;
             if (counter > 2)
             {
-                ClickCount = false;
+                clicked = false;
                 counter = 0;
             }
         }
 
         if (Utility.isClicked_2D(GetComponent<Collider2D>()) && !AppController._isDialog && AppController.isFloodFIll)
-            ClickCount = true;
+            clicked = true;
 
 
-        if (counter < 2 && AppController.isFloodFIll && Utility.getTouched_Phase2D(0) == TouchPhase.Ended && ClickCount)
+        if (counter < 2 && AppController.isFloodFIll && Utility.getTouched_Phase2D(0) == TouchPhase.Ended && clicked)
         {
             Position(new Vector2(Input.mousePosition.x, Input.mousePosition.y));
-            ClickCount = false;
+            clicked = false;
             counter = 0;
         }
     }
