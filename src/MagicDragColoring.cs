@@ -334,7 +334,7 @@ public class MagicDragColoring : MonoBehaviour
                     int xEndPixel = endX - startX;
                     int yEndPixel = endY - startY;
 
-                    Color[] brushTextureColor;
+                    Color[] brushTextureColor = originalSpriteTexture.GetPixels(startX, startY, xEndPixel, yEndPixel);
 
                     //Get the pixel for the Original Sprite Texture
                     Color[] spritePixels = maskedSpriteTexture.GetPixels(startX, startY, xEndPixel, yEndPixel);
@@ -344,7 +344,6 @@ public class MagicDragColoring : MonoBehaviour
                     {
                         if (!isColor)
                         {
-                            brushTextureColor = originalSpriteTexture.GetPixels(startX, startY, xEndPixel, yEndPixel);
                             for (int i = 0; i < brushTextureColor.Length; i++)
                             {
                                 if (brushTextureColor[i] != Color.black)
@@ -357,7 +356,6 @@ public class MagicDragColoring : MonoBehaviour
                         }
                         else
                         {
-                            brushTextureColor = originalSpriteTexture.GetPixels(startX, startY, xEndPixel, yEndPixel);
                             for (int i = 0; i < brushTextureColor.Length; i++)
                             {
                                 if (brushTextureColor[i] != Color.black && brushPixels[i].a != 0)
@@ -369,7 +367,6 @@ public class MagicDragColoring : MonoBehaviour
                     {
                         if (isColor)
                         {
-                            brushTextureColor = originalSpriteTexture.GetPixels(startX, startY, xEndPixel, yEndPixel);
                             for (int i = 0; i < brushTextureColor.Length; i++)
                             {
                                 if (brushTextureColor[i] != Color.black)
@@ -382,7 +379,6 @@ public class MagicDragColoring : MonoBehaviour
                         }
                         else
                         {
-                            brushTextureColor = originalSpriteTexture.GetPixels(startX, startY, xEndPixel, yEndPixel);
                             for (int i = 0; i < brushTextureColor.Length; i++)
                             {
                                 if (brushTextureColor[i] != Color.white && !AppController.isRemover)
